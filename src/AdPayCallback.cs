@@ -43,17 +43,35 @@ public class AdPayCallback : MonoBehaviour
         callback_Int = action;
     }
 
+    /// <summary>
+    /// The pay SDK's answer: the charged pay id when paid, empty when not.
+    /// </summary>
+    public void handleResult(string result)
+    {
+        Debug.Log ("+++AdPayCallback handleResult: " + result);
+        if (string.IsNullOrEmpty(result))
+        {
+            return;
+        }
+        int id = int.Parse(result);
+        CheckADFree(id);
+        if (callback_Int != null)
+            callback_Int(id);
+        if (callback_Str != null)
+            callback_Str(Evledex4Unity.Instance.GetPayString(id));
+    }
+
     public void CheckADFree(int payID)
     {
-        // Every pay id except ADFREE and BigFree sets NoAds to 1, which suppresses banners and
-        // full-screen ads.
+        // A paid ADFREE or BigFree sets NoAds to 1, which suppresses banners and full-screen ads;
+        // other pay ids leave it.
         switch(payID)
         {
         case (int) PayID.ADFREE:
         case (int) PayID.BigFree:
+            PlayerPrefs.SetInt ("NoAds", 1);
             break;
         default:
-            PlayerPrefs.SetInt ("NoAds", 1);
             break;
         }
     }
