@@ -13,7 +13,7 @@ namespace UnityEngine
         /// <summary>
         /// Queues a message from the Java side; the next frame delivers it by GameObject name.
         /// </summary>
-        public static void Post(string gameObjectName, string methodName, string message)
+        internal static void Post(string gameObjectName, string methodName, string message)
         {
             messages.Enqueue(new[] { gameObjectName, methodName, message });
         }
