@@ -55,9 +55,14 @@ namespace UnityEngine
     {
         public GameObject gameObject;
 
+        internal MethodInfo MethodNamed(string methodName)
+        {
+            return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
         internal void Send(string methodName, params object[] args)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = MethodNamed(methodName);
             if (method != null && method.GetParameters().Length == args.Length)
                 method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
@@ -84,7 +89,7 @@ namespace UnityEngine
         /// </summary>
         public void StartCoroutine(string methodName, object value = null)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = MethodNamed(methodName);
             object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
             Routine routine = new Routine { name = methodName, body = (IEnumerator)method.Invoke(this, args) };
             routines.Add(routine);
