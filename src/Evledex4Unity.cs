@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class Evledex4Unity
 {
-    readonly string AdndroidAdPackageName = "obey.quiet.ShowApi";
+    readonly string AndroidAdClassName = "obey.quiet.ShowApi";
     readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     readonly string AndroidPayClassName = "obey.quiet.PayApi";
 
@@ -41,7 +41,7 @@ public class Evledex4Unity
     private void Init ()
     {
         if (mAndroidAdClass == null)
-            mAndroidAdClass = new AndroidJavaClass (AdndroidAdPackageName);
+            mAndroidAdClass = new AndroidJavaClass (AndroidAdClassName);
         if(mAndroidPayClass == null)
             mAndroidPayClass = new AndroidJavaClass (AndroidPayClassName);
         if (mActivity == null) 
