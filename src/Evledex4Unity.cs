@@ -286,10 +286,9 @@ public class Evledex4Unity
         // 获取本机当前时间 本地时间
         long Now_Ticks = System.DateTime.Now.Ticks;
         // 当前时间戳
-        long timeStamp = (long)(Now_Ticks - UTC_Ticks) / 10000000;
+        long timeStamp = (Now_Ticks - UTC_Ticks) / TimeSpan.TicksPerSecond;
         Debug.Log("+++ Fake Server Time: " + timeStamp);
-        // Recomputes the same value as timeStamp; both divide ticks by 10,000,000 to get seconds.
-        return (long)((Now_Ticks - UTC_Ticks) / 10000000);
+        return timeStamp;
     }
 
     public bool IsCanShowDailyBonus()
